@@ -20,7 +20,7 @@ public class adven_ground_chk : MonoBehaviour {
         }
     }
 
-    void OntriggerExit2D(Collider2D col)
+    void OnTriggerExit2D(Collider2D col)
     {
         if (player_act.adven_bool)
         {

@@ -77,7 +77,7 @@ public class adven_tests
     }
 
     [Fact]
-    public void a_named_ground_object_grants_a_jump_only_in_adventure_mode()
+    public void a_named_ground_object_grants_a_jump_in_adventure_mode_and_leaving_it_takes_it_back()
     {
         adven_scene scene = new adven_scene();
         player_act.adven_bool = false;
@@ -90,6 +90,10 @@ public class adven_tests
         Assert.False(player_act.jump_ready);
         scene.touch("OnTriggerEnter2D", "ground_set_2");
         Assert.True(player_act.jump_ready);
+        scene.touch("OnTriggerExit2D", "stone (Clone)");
+        Assert.True(player_act.jump_ready);
+        scene.touch("OnTriggerExit2D", "ground_set_2");
+        Assert.False(player_act.jump_ready);
     }
 
     [Fact]
